@@ -1,11 +1,8 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using NeuralIndicators.BusinessLayer;
-using NeuralIndicators.BusinessLayer.DataAccessLayer;
 using NeuralIndicatorsWeb.Code;
 using PredictionVisualizer.Code;
-using Puzzle.NeuralNetwork.BusinessLayer;
 using PredictionVisualizer.EncogPredictionService;
 using System.Threading;
 using PredictionVisualizer.Enumerations;

@@ -1,0 +1,10 @@
+namespace PredictionVisualizer.Enumerations
+{
+    public enum DirectionOptions
+    {
+        NOCHANGE,
+        UP,
+        DOWN,
+        BLUE
+    }
+}

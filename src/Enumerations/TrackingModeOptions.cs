@@ -1,0 +1,8 @@
+namespace PredictionVisualizer.Enumerations
+{
+    public enum TrackingModeOptions
+    {
+        By_Signal,
+        By_Target
+    }
+}
