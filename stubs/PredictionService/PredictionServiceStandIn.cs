@@ -13,7 +13,7 @@ namespace PredictionService
         private const double PERIOD_MINUTES = 600;
         private const int DAY_MINUTES = 24 * 60;
 
-        public static double Price(DateTime time)
+        static double Price(DateTime time)
         {
             double minutes = (double)time.Ticks / TimeSpan.TicksPerMinute;
             return BASE_PRICE + AMPLITUDE * Math.Sin(2 * Math.PI * minutes / PERIOD_MINUTES);
