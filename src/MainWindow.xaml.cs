@@ -194,7 +194,7 @@ namespace PredictionVisualizer
                     if (TrackingMode != mode)
                     {
                         TrackingMode = mode;
-                        this.tickerVisualizer1.BrushColor.RemoveAt(0);
+                        if (this.tickerVisualizer1.BrushColor.Count > 0) this.tickerVisualizer1.BrushColor.RemoveAt(0);
                         this.Clear();
                     }
                 };

@@ -230,7 +230,7 @@ namespace PredictionVisualizer.Code
                                 return CalcColor(direction, step);
                             }
 
-                            curVal = base[i].SygnalValue;
+                            curVal = Math.Round(base[i].SygnalValue, Constants.DECIMAL_PLACES);
                         }
 
                         return CalcColor(direction, step);
@@ -275,7 +275,7 @@ namespace PredictionVisualizer.Code
                                 return CalcColor(direction, step);
                             }
 
-                            curVal = base[i].Target;
+                            curVal = Math.Round(base[i].Target, Constants.DECIMAL_PLACES);
                         }
 
                         return CalcColor(direction, step);

@@ -104,7 +104,7 @@ namespace PredictionVisualizer.Code
                     default:
                         txt = new TextBlock()
                         {
-                            Text = Math.Round(sl.SygnalValue, 2).ToString(),
+                            Text = Math.Round(sl.Target, 2).ToString(),
                             Background = new LinearGradientBrush(sl.Colors.TargetColor.Color, sl.Colors.SygnalColor.Color, 90)
                         };
                         break;
