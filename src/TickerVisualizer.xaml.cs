@@ -93,8 +93,7 @@ namespace PredictionVisualizer
         /// </summary>
         public double GetValuableInfoHeight()
         {
-            var q = btnTicker.ActualHeight;
-            return q;
+            return btnTicker.ActualHeight;
         }
     }
 }
