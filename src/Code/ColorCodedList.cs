@@ -319,10 +319,10 @@ namespace PredictionVisualizer.Code
                 // Rising tints green and falling tints red. The other two channels drop as
                 // strength grows; strength 0 stays white.
                 case DirectionOptions.UP:
-                    res.Color = Color.FromRgb(rgbVal, (byte)COLORING_INTENCITY, rgbVal);
+                    res.Color = Color.FromRgb(rgbVal, COLORING_INTENCITY, rgbVal);
                     break;
                 case DirectionOptions.DOWN:
-                    res.Color = Color.FromRgb((byte)COLORING_INTENCITY, rgbVal, rgbVal);
+                    res.Color = Color.FromRgb(COLORING_INTENCITY, rgbVal, rgbVal);
                     break;
                 case DirectionOptions.BLUE:
                     res.Color = Colors.Blue;
